@@ -38,14 +38,15 @@ namespace System.Management
             foreach (string line in File.ReadAllLines(path))
             {
                 string[] fields = line.Split(';');
+                if (!fields[0].Equals(match.Groups[1].Value, StringComparison.OrdinalIgnoreCase))
+                    continue;
                 ManagementObject managementObject = new ManagementObject();
                 foreach (string field in fields[1..])
                 {
                     string[] pair = field.Split('=', 2);
                     managementObject[pair[0]] = pair[1];
                 }
-                if (fields[0].Equals(match.Groups[1].Value, StringComparison.OrdinalIgnoreCase)
-                    && (!match.Groups[2].Success || Regex.IsMatch(managementObject[match.Groups[3].Value], pattern, RegexOptions.IgnoreCase)))
+                if (!match.Groups[2].Success || Regex.IsMatch(managementObject[match.Groups[3].Value], pattern, RegexOptions.IgnoreCase))
                     found.Add(managementObject);
             }
             return found;
