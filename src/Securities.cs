@@ -41,12 +41,12 @@ namespace Dormevio
             string s = "";
             try
             {
-                ManagementObjectSearcher set = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_DiskDrive WHERE Model LIKE '%" + modelname + "%'");
-                foreach (ManagementObject get in set.Get())
+                ManagementObjectSearcher win32_diskDrive = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_DiskDrive WHERE Model LIKE '%" + modelname + "%'");
+                foreach (ManagementObject single_win32_diskDrive in win32_diskDrive.Get())
                 {
-                    if (!String.IsNullOrEmpty(Convert.ToString(get["SerialNumber"])))
+                    if (!String.IsNullOrEmpty(Convert.ToString(single_win32_diskDrive["SerialNumber"])))
                     {
-                        s = get["SerialNumber"].ToString();
+                        s = single_win32_diskDrive["SerialNumber"].ToString();
                     }
                 }
             }
