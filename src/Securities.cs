@@ -10,35 +10,35 @@ namespace Dormevio
 
         public static string GetProcessorID()
         {
-            string s1 = "";
+            string processorID = "";
 
             ManagementObjectSearcher win32_processor = new ManagementObjectSearcher("Select * From Win32_processor");
             ManagementObjectCollection multi_win32_processor = win32_processor.Get();
             foreach (ManagementObject single_win32_processor in multi_win32_processor)
             {
-                s1 = single_win32_processor["ProcessorID"].ToString();
+                processorID = single_win32_processor["ProcessorID"].ToString();
             }
-            return s1;
+            return processorID;
         }
 
         public static string GetMainID()
         {
-            string s1 = "";
+            string mainID = "";
 
             ManagementObjectSearcher win32_baseBoard = new ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
             ManagementObjectCollection multi_win32_baseBoard = win32_baseBoard.Get();
             foreach (ManagementObject single_win32_baseBoard in multi_win32_baseBoard)
             {
-                s1 = (string)single_win32_baseBoard["SerialNumber"];
+                mainID = (string)single_win32_baseBoard["SerialNumber"];
             }
 
-            return s1;
+            return mainID;
         }
         public static String GetHardDiskID()
         {
             string modelname = "C";
 
-            string s = "";
+            string hardDiskID = "";
             try
             {
                 ManagementObjectSearcher win32_diskDrive = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_DiskDrive WHERE Model LIKE '%" + modelname + "%'");
@@ -46,7 +46,7 @@ namespace Dormevio
                 {
                     if (!String.IsNullOrEmpty(Convert.ToString(single_win32_diskDrive["SerialNumber"])))
                     {
-                        s = single_win32_diskDrive["SerialNumber"].ToString();
+                        hardDiskID = single_win32_diskDrive["SerialNumber"].ToString();
                     }
                 }
             }
@@ -54,7 +54,7 @@ namespace Dormevio
             {
 
             }
-            return s;
+            return hardDiskID;
 
 
         }
